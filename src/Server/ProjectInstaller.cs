@@ -137,7 +137,7 @@ namespace Server
         /// </summary>
         /// <param name="AppKey"></param>
         /// <returns></returns>
-        public static string GetValue(string AppKey, bool flag = true)
+        public static string GetValue(string AppKey, bool flag = false)
         {
             string RSTR = String.Empty;
             string arppath = string.Empty;
@@ -145,8 +145,8 @@ namespace Server
             {
                 XmlDocument xDoc = new XmlDocument();
                 xDoc.XmlResolver = null;
-                // flag true means the executable's own .config. flag false means sys.config in the
-                // startup folder.
+                // flag true means the executable's own .config. flag false, the default, means
+                // sys.config in the startup folder, where the panel and the service share settings.
                 if (flag)
                 {
                     arppath = Application.ExecutablePath + ".config"; //本地WEB调式配置文件
@@ -182,7 +182,7 @@ namespace Server
         /// </summary>
         /// <param name="AppKey"></param>
         /// <param name="AppValue"></param>
-        public static void SetValue(string AppKey, string AppValue, bool flag = true)
+        public static void SetValue(string AppKey, string AppValue, bool flag = false)
         {
             string arppath = string.Empty;
             try

@@ -9,8 +9,6 @@ using System.Diagnostics;
 using System.IO;
 using System.ServiceProcess;
 using CAS.Core;
-using CAS.WebMainData;
-using CAS.WebMainData.Model;
 using Newtonsoft.Json;
 using Server;
 using Server.WService;
