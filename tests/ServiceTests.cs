@@ -154,12 +154,17 @@ namespace quabedor.Tests
             {
                 InstallAndStart();
                 Ui.Call(form, "button5_Click");
+                Assert.Equal("ChatService+AB12服务已停止", Status);
+                Assert.False(new ServiceController("ChatService+AB12").CanStop);
+                Assert.False(File.Exists(ProcessFile));
+                Assert.True(Ui.Field<Button>(form, "button2").Enabled);
+                Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", tcpPort));
+                Ui.Call(form, "button4_Click");
+                Ui.WaitUntil(() => File.Exists(ProcessFile), "the service wrote process.txt again");
             });
-            Assert.Equal("ChatService+AB12服务已停止", Status);
-            Assert.False(new ServiceController("ChatService+AB12").CanStop);
-            Assert.False(File.Exists(ProcessFile));
-            Assert.True(Ui.Field<Button>(form, "button2").Enabled);
-            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", tcpPort));
+            using (new TcpClient("127.0.0.1", tcpPort))
+            {
+            }
         }
 
         [Fact]

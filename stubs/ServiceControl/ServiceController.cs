@@ -67,6 +67,11 @@ namespace Server
                 host, Path.Combine(Folder, "lock"), folder, program, string.Join(" ", command.Skip(1))))
             { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // mono-service refuses to start while its lock file exists, and a stopped service leaves it.
+            if (Pid() == 0)
+            {
+                File.Delete(Path.Combine(Folder, "lock"));
+            }
             Process.Start(start);
             WaitUntil(() => Pid() > 0);
         }
