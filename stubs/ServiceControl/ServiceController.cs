@@ -62,15 +62,16 @@ namespace Server
             // Windows, the program's): a link to mono-service.exe beside the program makes it so.
             string folder = Path.GetDirectoryName(program);
             string host = Path.Combine(folder, "mono-service.exe");
+            string lockFile = Path.Combine(Folder, "lock");
             Run("ln", string.Format("-sf /usr/lib/mono/4.5/mono-service.exe \"{0}\"", host));
             var start = new ProcessStartInfo("mono", string.Format("\"{0}\" -l:\"{1}\" -d:\"{2}\" \"{3}\" {4}",
-                host, Path.Combine(Folder, "lock"), folder, program, string.Join(" ", command.Skip(1))))
+                host, lockFile, folder, program, string.Join(" ", command.Skip(1))))
             { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             // mono-service refuses to start while its lock file exists, and a stopped service leaves it.
             if (Pid() == 0)
             {
-                File.Delete(Path.Combine(Folder, "lock"));
+                File.Delete(lockFile);
             }
             Process.Start(start);
             WaitUntil(() => Pid() > 0);
