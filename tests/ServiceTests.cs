@@ -148,6 +148,28 @@ namespace quabedor.Tests
         }
 
         [Fact]
+        public void Without_its_unity_section_the_service_logs_it_and_opens_no_listener()
+        {
+            string unity = Path.Combine(Ui.Folder, "unity.config"), saved = File.ReadAllText(unity), logBefore = Ui.Log();
+            File.WriteAllText(unity, "<configuration />");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Install();
+                    Ui.Call(form, "button4_Click");
+                });
+                Ui.WaitUntil(() => Ui.Log().Substring(logBefore.Length).Contains("unity.config中没有unity配置节。"), "the service logged the missing section");
+            }
+            finally
+            {
+                File.WriteAllText(unity, saved);
+            }
+            Assert.False(File.Exists(ProcessFile));
+            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", tcpPort));
+        }
+
+        [Fact]
         public void Stop_ends_the_service_removes_its_status_file_and_unlocks_the_settings()
         {
             Ui.Run(() =>

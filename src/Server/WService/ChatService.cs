@@ -68,9 +68,9 @@ namespace Server.WService
             System.Configuration.Configuration config = ConfigurationManager.OpenMappedExeConfiguration(customFile, ConfigurationUserLevel.None);
             ConfigurationSection configSection = config.GetSection("unity");
             UnityConfigurationSection container = configSection as UnityConfigurationSection;
-            // A missing section or a failing MAIN configuration returns early, yet OnStart still
-            // calls Run afterwards.
-            if (null == configSection) return;
+            // A missing section or a failing MAIN configuration throws, so that OnStart logs it
+            // and does not call Run.
+            if (null == configSection) throw new ConfigurationErrorsException(fileName + "中没有unity配置节。");
             try
             {
                 container.Configure(mainContainer, "MAIN");
@@ -78,7 +78,7 @@ namespace Server.WService
             catch (Exception ex)
             {
                 LogHelper.RunLogger(JsonConvert.SerializeObject(ex));
-                return;
+                throw;
             }
             MyAppContext.MainAppContainer = mainContainer;
 

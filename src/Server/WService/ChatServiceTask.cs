@@ -142,24 +142,6 @@ namespace Server.WService
             // An empty IP or port skips this listener without logging.
             if (!string.IsNullOrEmpty(Ip) && !string.IsNullOrEmpty(Port))
             {
-                //开启wss
-                bool isOpeningWSS = utils.GetValue("webWss", false).ConvertBoolean(false);
-                string webpfxPath = utils.GetValue("webpfxPath", false).ConvertString();
-                string webpfxPwd = utils.GetValue("webpfxPwd", false).ConvertString();
-                if (isOpeningWSS)
-                {
-                    //开启wss
-                    var cert = new X509Certificate2(webpfxPath, webpfxPwd);
-                    // The port is added to listsp before the IP and port are validated, so a
-                    // listener that fails validation still gets a label in process.txt.
-                    RequestType(Port.ConvertInt32(0), type: type, IsToken: IsToken, listsp: listsp, Certificate: cert);
-                }
-                else
-                {
-                    //不开启wss
-                    RequestType(Port.ConvertInt32(0), type: type, IsToken: IsToken, listsp: listsp);
-                }
-
                 if (utils.isCorrectIp(Ip) && utils.isCorrectPort(Port, out int num))//验证Ip、port
                 {
                     string startString = "|||" + Ip + "|" + Port;
@@ -183,6 +165,23 @@ namespace Server.WService
                         {
                             LogHelper.RunLogger(Port + "端口服务已经启动!");
                             return;
+                        }
+                        //开启wss
+                        bool isOpeningWSS = utils.GetValue("webWss", false).ConvertBoolean(false);
+                        string webpfxPath = utils.GetValue("webpfxPath", false).ConvertString();
+                        string webpfxPwd = utils.GetValue("webpfxPwd", false).ConvertString();
+                        if (isOpeningWSS)
+                        {
+                            //开启wss
+                            var cert = new X509Certificate2(webpfxPath, webpfxPwd);
+                            // The port is added to listsp only once it is validated and about to be
+                            // opened, so only such a listener gets a label in process.txt.
+                            RequestType(Port.ConvertInt32(0), type: type, IsToken: IsToken, listsp: listsp, Certificate: cert);
+                        }
+                        else
+                        {
+                            //不开启wss
+                            RequestType(Port.ConvertInt32(0), type: type, IsToken: IsToken, listsp: listsp);
                         }
                         t.AddProt(listsp);
                         LogHelper.RunLogger("启动成功");
