@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -65,25 +66,41 @@ namespace quabedor.Tests
         }
 
         [Fact]
-        public void Install_records_the_service_with_the_start_type_and_logs_it_stopped()
+        public void Install_records_the_service_with_the_start_type_and_logs_it_stopped_and_reports_a_failing_sc()
         {
+            Environment.SetEnvironmentVariable("SC_SERVICES_DIR", Path.Combine(Path.GetTempFileName(), "records"));
+            Ui.Run(() =>
+            {
+                form = new Form1();
+                Ui.Call(form, "button1_Click");
+            });
+            Assert.Equal("ChatService+AB12服务安装失败！", Status);
+            Assert.True(Ui.Field<Button>(form, "button1").Enabled);
+            Environment.SetEnvironmentVariable("SC_SERVICES_DIR", records);
             Ui.Run(() =>
             {
                 Install();
                 Tick();
             });
             Assert.Equal("auto", File.ReadAllText(Path.Combine(Record, "start")).Trim());
-            Assert.EndsWith(" s", File.ReadAllText(Path.Combine(Record, "binpath")).Trim());
+            Assert.Equal($"\"{Process.GetCurrentProcess().MainModule.FileName}\" s", File.ReadAllText(Path.Combine(Record, "binpath")).Trim());
             Assert.Equal("服务安装成功！服务名称：ChatService+AB12", Status);
             Assert.False(Ui.Field<Button>(form, "button1").Enabled);
             Assert.Equal("服务：Stopped", List("listBox3").Items.Cast<string>().Last());
         }
 
         [Fact]
-        public void Opening_the_main_window_removes_a_plain_ChatService_of_an_earlier_setup()
+        public void Opening_the_main_window_removes_a_plain_ChatService_of_an_earlier_setup_and_a_cancelled_login_leaves_it()
         {
             Directory.CreateDirectory(Path.Combine(records, "ChatService"));
-            Ui.Run(() => form = new Form1());
+            using (Process running = Process.Start("sleep", "60"))
+            {
+                File.WriteAllText(Path.Combine(records, "ChatService", "lock"), running.Id.ToString());
+                Ui.Run(() => new Form1(), ids: new string[] { null });
+                Assert.False(running.HasExited);
+                Ui.Run(() => form = new Form1());
+                Assert.True(running.HasExited);
+            }
             Ui.WaitUntil(() => !Directory.Exists(Path.Combine(records, "ChatService")), "the plain ChatService was deleted");
         }
 

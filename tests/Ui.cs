@@ -38,9 +38,9 @@ namespace quabedor.Tests
         }
 
         /// <summary>
-        /// Runs body on a UI thread. Each Login that opens is given the next of the IDs and OK;
-        /// each message box is recorded and closed; any other form is handed to onForm, by default
-        /// closed.
+        /// Runs body on a UI thread. Each Login that opens is given the next of the IDs and OK, or
+        /// closed for a null ID; each message box is recorded and closed; any other form is handed
+        /// to onForm, by default closed.
         /// </summary>
         public static void Run(Action body, string[] ids = null, Action<Form> onForm = null)
         {
@@ -70,8 +70,16 @@ namespace quabedor.Tests
                     Form form = Visible().LastOrDefault(f => f.GetType().Name != "MessageBoxForm");
                     if (form is Login login)
                     {
-                        login.Cid = logins.Count > 0 ? logins.Dequeue() : "";
-                        Call(login, "btn_Logic_Click");
+                        string id = logins.Count > 0 ? logins.Dequeue() : "";
+                        if (id == null)
+                        {
+                            login.Close();
+                        }
+                        else
+                        {
+                            login.Cid = id;
+                            Call(login, "btn_Logic_Click");
+                        }
                     }
                     else if (form != null)
                     {

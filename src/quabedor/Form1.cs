@@ -1,5 +1,6 @@
 using Fzerpns.CommonService;
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Text;
@@ -41,6 +42,7 @@ namespace quabedor
             if (login.ShowDialog() != DialogResult.OK)
             {
                 this.Close();
+                return;
             }
             // The id is upper-cased so every login with the same id maps to the same service name,
             // whatever case it was typed in.
@@ -268,8 +270,8 @@ namespace quabedor
             }
             catch (Exception ex)
             {
-                // Any exception is only logged, and no message box is shown.
                 LogHelper.RunLogger("配置保存异常" + ex.Message, ex);
+                MessageBox.Show("配置保存失败！", "警告");
             }
 
         }
@@ -338,6 +340,7 @@ namespace quabedor
                     {
                         ISEnabled(true);
                     }
+                    ctrl.Close();
                 }
             }
             catch (Exception ex)
@@ -402,13 +405,18 @@ namespace quabedor
                     if (flag)
                     {
 
-                        // The " s" argument is appended to the executable path, and the service is
-                        // launched with this exe plus that argument.
-                        string absolutePath = Process.GetCurrentProcess().MainModule.FileName + " s";
+                        // The " s" argument is appended to the quoted executable path, so that a path
+                        // with spaces stays one, and the service is launched with this exe plus that argument.
+                        string absolutePath = "\\\"" + Process.GetCurrentProcess().MainModule.FileName + "\\\" s";
                         // Quotes are removed from the name because it is wrapped in quotes on the
                         // sc command line. sc requires the space after "binpath=", "displayName="
                         // and "start=". Leaving out "start= auto" gives sc's default manual start.
-                        Process.Start("sc", string.Format("create \"{0}\" binpath= \"{2}\" displayName= \"{0}\" {1}", ServiceName.Replace("\"", ""), chb_AutoService.Checked ? "start= auto" : "", absolutePath));
+                        // A non-zero exit code of sc is the Windows error that stopped the create.
+                        using (Process sc = Process.Start("sc", string.Format("create \"{0}\" binpath= \"{2}\" displayName= \"{0}\" {1}", ServiceName.Replace("\"", ""), chb_AutoService.Checked ? "start= auto" : "", absolutePath)))
+                        {
+                            sc.WaitForExit();
+                            if (sc.ExitCode != 0) throw new Win32Exception(sc.ExitCode);
+                        }
                         this.lblStatus.Text = "服务安装成功！服务名称：" + ServiceName;
                         this.listBox3.Items.Add(ServiceName + "服务安装！");
                         //服务安装成功，启动计时器动态显示数据
@@ -445,7 +453,11 @@ namespace quabedor
                     button3.Enabled = true;
                     return;
                 }
-                Process.Start("sc", string.Format("delete \"{0}\"", ServiceName.Replace("\"", "")));
+                using (Process sc = Process.Start("sc", string.Format("delete \"{0}\"", ServiceName.Replace("\"", ""))))
+                {
+                    sc.WaitForExit();
+                    if (sc.ExitCode != 0) throw new Win32Exception(sc.ExitCode);
+                }
                 this.lblStatus.Text = ServiceName + "服务卸载成功！";
                 this.listBox3.Items.Add(ServiceName + "服务卸载！");
                 this.button1.Enabled = true;

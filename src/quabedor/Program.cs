@@ -62,6 +62,7 @@ namespace quabedor
                         }
                         catch (Exception ex)
                         {
+                            LogHelper.RunLogger("Program.Main异常" + ex.Message, ex);
                             return;
 
                         }

@@ -1,9 +1,10 @@
 // Stand-in for the Windows service control manager, built when not building on Windows:
 // System.ServiceProcess.ServiceController throws NotImplementedException under Mono. The
 // services are the records that stubs/sc writes, one folder each under $SC_SERVICES_DIR
-// (default /tmp/sc-services) holding "binpath"; a service runs under Mono's mono-service.exe,
-// whose lock file "lock" in that folder keeps its pid. Types of this name in the namespaces Server and
-// quabedor take precedence over the using directive of System.ServiceProcess there.
+// (default /tmp/sc-services) holding "binpath", the quoted program and its arguments; a service
+// runs under Mono's mono-service.exe, whose lock file "lock" in that folder keeps its pid. Types of
+// this name in the namespaces Server and quabedor take precedence over the using directive of
+// System.ServiceProcess there.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -52,8 +53,8 @@ namespace Server
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Start()
         {
-            string[] command = File.ReadAllText(Path.Combine(RecordFolder(), "binpath")).Trim().Split(' ');
-            string program = command[0];
+            string[] command = File.ReadAllText(Path.Combine(RecordFolder(), "binpath")).Trim().Split('"');
+            string program = command[1];
             if (Path.GetFileName(program).StartsWith("mono"))
             {
                 program = Assembly.GetCallingAssembly().Location;
@@ -65,7 +66,7 @@ namespace Server
             string lockFile = Path.Combine(Folder, "lock");
             Run("ln", string.Format("-sf /usr/lib/mono/4.5/mono-service.exe \"{0}\"", host));
             var start = new ProcessStartInfo("mono", string.Format("\"{0}\" -l:\"{1}\" -d:\"{2}\" \"{3}\" {4}",
-                host, lockFile, folder, program, string.Join(" ", command.Skip(1))))
+                host, lockFile, folder, program, command[2].Trim()))
             { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             // mono-service refuses to start while its lock file exists, and a stopped service leaves it.
@@ -92,6 +93,11 @@ namespace Server
         public void Continue()
         {
             Signal("USR2");
+        }
+
+        /// <summary>Holds no handle to release.</summary>
+        public void Close()
+        {
         }
 
         private string RecordFolder()
