@@ -405,8 +405,9 @@ namespace quabedor
                     if (flag)
                     {
 
-                        // The " s" argument is appended to the quoted executable path, so that a path
-                        // with spaces stays one, and the service is launched with this exe plus that argument.
+                        // The " s" argument is appended to the quoted executable path, so that a
+                        // path with spaces stays one, and the service is launched with this exe
+                        // plus that argument.
                         string absolutePath = "\\\"" + Process.GetCurrentProcess().MainModule.FileName + "\\\" s";
                         // Quotes are removed from the name because it is wrapped in quotes on the
                         // sc command line. sc requires the space after "binpath=", "displayName="
