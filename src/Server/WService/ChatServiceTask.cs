@@ -75,8 +75,8 @@ namespace Server.WService
                     }
                     // The file holds the live counts and the port labels in one JSON object. It is
                     // overwritten on each pass, not appended.
-                    b<List<string>, List<string>> pozxlineCount = new b<List<string>, List<string>>(ls, ports);
-                    string jsonStr = JsonConvert.SerializeObject(pozxlineCount);
+                    b<List<string>, List<string>> status = new b<List<string>, List<string>>(ls, ports);
+                    string jsonStr = JsonConvert.SerializeObject(status);
                     System.IO.File.WriteAllText(FzAppContext.AppDirectory + "\\process.txt", jsonStr, Encoding.UTF8);
                     Thread.Sleep(1000);
                 }
