@@ -142,7 +142,7 @@ namespace Server.WService
             // An empty IP or port skips this listener without logging.
             if (!string.IsNullOrEmpty(Ip) && !string.IsNullOrEmpty(Port))
             {
-                if (utils.isCorrectIp(Ip) && utils.isCorrectPort(Port, out int num))//验证Ip、port
+                if (utils.isCorrectIp(Ip) && utils.isCorrectPort(Port, out int portNum))//验证Ip、port
                 {
                     string startString = "|||" + Ip + "|" + Port;
                     if (type == 2)
@@ -160,7 +160,7 @@ namespace Server.WService
                     {
                         // isCorrectPort required the port to be free before t.Run. If a TCP
                         // listener holds it now, this returns without calling AddProt.
-                        bool isUsed = utils.PortInUse(System.Convert.ToInt32(Port));
+                        bool isUsed = utils.PortInUse(portNum);
                         if (isUsed)
                         {
                             LogHelper.RunLogger(Port + "端口服务已经启动!");
@@ -176,12 +176,12 @@ namespace Server.WService
                             var cert = new X509Certificate2(webpfxPath, webpfxPwd);
                             // The port is added to listsp only once it is validated and about to be
                             // opened, so only such a listener gets a label in process.txt.
-                            RequestType(Port.ConvertInt32(0), type: type, IsToken: IsToken, listsp: listsp, Certificate: cert);
+                            RequestType(portNum, type: type, IsToken: IsToken, listsp: listsp, Certificate: cert);
                         }
                         else
                         {
                             //不开启wss
-                            RequestType(Port.ConvertInt32(0), type: type, IsToken: IsToken, listsp: listsp);
+                            RequestType(portNum, type: type, IsToken: IsToken, listsp: listsp);
                         }
                         t.AddProt(listsp);
                         LogHelper.RunLogger("启动成功");
@@ -206,7 +206,7 @@ namespace Server.WService
             {
                 sp.Istoken = true;
             }
-            sp.Port = System.Convert.ToInt32(Port);
+            sp.Port = Port;
             if (Certificate != null)
                 sp.Certificate = Certificate;
             switch (type)
