@@ -93,7 +93,7 @@ namespace Server
             // Accepts 0 to 65535 when no TCP listener holds the port. int.TryParse tolerates
             // surrounding spaces, so " 8080 " passes, but it fails if something already listens on
             // 8080. portNum keeps the parsed value even when this returns false.
-            if (string.IsNullOrEmpty(port) || isTrue == false || portNum < 0 || portNum > 65535 || PortInUse(portNum))
+            if (string.IsNullOrEmpty(port) || !isTrue || portNum < IPEndPoint.MinPort || portNum > IPEndPoint.MaxPort || PortInUse(portNum))
             {
                 return false;
             }
