@@ -495,8 +495,8 @@ namespace quabedor
             bool tcpIpbool = ObjectExtensions.ConvertString(utils.GetValue("tcpIp"), "-1") == tcpIp;
             bool tcpPortbool = ObjectExtensions.ConvertString(utils.GetValue("tcpPort"), "-1") == tcpPort;
             bool tcpTokenbool = ObjectExtensions.ConvertBoolean(utils.GetValue("tcpToken"), true) == tcpToken;
-            bool tcpStatus = ObjectExtensions.ConvertBoolean(utils.GetValue("tcpStatus"), false) == rdb_TSkYes.Checked;
-            if (!(tcpIpbool && tcpPortbool != false && tcpTokenbool != false && tcpStatus))
+            bool tcpStatusbool = ObjectExtensions.ConvertBoolean(utils.GetValue("tcpStatus"), false) == rdb_TSkYes.Checked;
+            if (!(tcpIpbool && tcpPortbool && tcpTokenbool && tcpStatusbool))
             {
                 flag = -1;
             }
@@ -507,8 +507,8 @@ namespace quabedor
             bool WebIpbool = ObjectExtensions.ConvertString(utils.GetValue("webIp"), "-1") == WebIp;
             bool webPortbool = ObjectExtensions.ConvertString(utils.GetValue("webPort"), "-1") == webPort;
             bool webTokenbool = ObjectExtensions.ConvertBoolean(utils.GetValue("webToken"), true) == webToken;
-            bool webStatus = ObjectExtensions.ConvertBoolean(utils.GetValue("webStatus"), false) == rdb_WSKYes.Checked;
-            if (!(WebIpbool && webPortbool != false && webTokenbool != false && webStatus))
+            bool webStatusbool = ObjectExtensions.ConvertBoolean(utils.GetValue("webStatus"), false) == rdb_WSKYes.Checked;
+            if (!(WebIpbool && webPortbool && webTokenbool && webStatusbool))
             {
                 flag = -1;
             }
@@ -519,13 +519,12 @@ namespace quabedor
             bool HttpIpbool = ObjectExtensions.ConvertString(utils.GetValue("httpIp"), "-1") == HttpIp;
             bool httpPortbool = ObjectExtensions.ConvertString(utils.GetValue("httpPort"), "-1") == httpPort;
             bool httpTokenbool = ObjectExtensions.ConvertBoolean(utils.GetValue("httpToken"), true) == httpToken;
-            bool httpStatus = ObjectExtensions.ConvertBoolean(utils.GetValue("httpStatus"), false) == rdb_HYes.Checked;
-            if (!(HttpIpbool && httpPortbool != false && httpTokenbool != false && httpStatus))
+            bool httpStatusbool = ObjectExtensions.ConvertBoolean(utils.GetValue("httpStatus"), false) == rdb_HYes.Checked;
+            if (!(HttpIpbool && httpPortbool && httpTokenbool && httpStatusbool))
             {
                 flag = -1;
             }
-            // This expression reduces to (!TCP && !WebSocket).
-            if (!(!(!this.rdb_TSkYes.Checked && !this.rdb_WSKYes.Checked) || this.rdb_WSKYes.Checked))
+            if (!this.rdb_TSkYes.Checked && !this.rdb_WSKYes.Checked)
             {
                 flag = -2;
             }
