@@ -49,23 +49,23 @@ namespace Server.Caches
             var dbInfoMap = new System.Collections.Generic.Dictionary<string, DatabaseInfo>(StringComparer.OrdinalIgnoreCase);
             foreach (DataRow dataRow in ds.Tables[0].Rows)
             {
-                string str1 = DbInfoManager.GetDbInfoKey(string.Format("{0}", dataRow["CustomerId"]), string.Format("{0}", dataRow["Category"]));
-                string str2 = ObjectExtensions.ConvertString(dataRow["ConnString"],"");
+                string dbInfoKey = DbInfoManager.GetDbInfoKey(string.Format("{0}", dataRow["CustomerId"]), string.Format("{0}", dataRow["Category"]));
+                string rowConnString = ObjectExtensions.ConvertString(dataRow["ConnString"],"");
                 var mDbInfo = new DatabaseInfo()
                 {
-                    ConnectionString = str2.IndexOf("[encrypted]") == 0 ? WebMain.Common.Utils.HtmlDecode(Fzerpns.CommonService.DEncryptHelper.Decrypt(str2.Substring(11))) : str2
+                    ConnectionString = rowConnString.IndexOf("[encrypted]") == 0 ? WebMain.Common.Utils.HtmlDecode(Fzerpns.CommonService.DEncryptHelper.Decrypt(rowConnString.Substring(11))) : rowConnString
                 };
                 // Indexer assignment lets a later row with the same key, compared
                 // case-insensitively, replace an earlier one instead of throwing.
-                dbInfoMap[str1] = mDbInfo;
+                dbInfoMap[dbInfoKey] = mDbInfo;
             }
             // Without a ("*", "Sys") row, the Sys.SQLDAL connection stands in for it, so the root
             // entry is always present.
             string rootDbInfoKey = DbInfoManager.GetDbInfoKey("*", "Sys");
             if (!dbInfoMap.ContainsKey(rootDbInfoKey))
             {
-                var dbInfo1 = new DatabaseInfo() { ConnectionString = connString };
-                dbInfoMap[rootDbInfoKey] = dbInfo1;
+                var rootDbInfo = new DatabaseInfo() { ConnectionString = connString };
+                dbInfoMap[rootDbInfoKey] = rootDbInfo;
             }
             return dbInfoMap;
         }
