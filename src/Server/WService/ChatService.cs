@@ -104,7 +104,7 @@ namespace Server.WService
                     {
                         ChatServiceTask.tprocess.Abort();
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
 
                     }
